@@ -19,7 +19,7 @@ public class CrashDetect : MonoBehaviour
 	/// </summary>
 	private void OnCollisionEnter(Collision collision)
 	{
-		if (!(collision.gameObject.tag == "AudiWheel") && !(collision.gameObject.tag == "Ground"))
+		if (collision.gameObject.tag != "AudiWheel" && collision.gameObject.tag != "Ground")
 		{
 			// Also stops AIcarSpawn from spawning more cars.
 			gamemangerscript.isplayerdie = true;

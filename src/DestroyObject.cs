@@ -27,7 +27,7 @@ public class DestroyObject : MonoBehaviour
 		{
 			// Only children with a rigidbody are pushed, and only when pushChildAmount is nonzero;
 			// those alone are removed after 15 seconds.
-			if ((bool)child.rigidbody && pushChildAmount != 0f)
+			if (child.rigidbody && pushChildAmount != 0f)
 			{
 				Vector3 direction = child.position - base.transform.position;
 				child.rigidbody.AddForce(direction * pushChildAmount);
@@ -35,7 +35,7 @@ public class DestroyObject : MonoBehaviour
 				UnityEngine.Object.Destroy(child.gameObject, 15f);
 			}
 		}
-		if ((bool)destroySound)
+		if (destroySound)
 		{
 			AudioSource.PlayClipAtPoint(destroySound, base.transform.position);
 		}

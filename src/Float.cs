@@ -22,6 +22,6 @@ public class Float : MonoBehaviour
 	{
 		// Moves Height/2 either way: Height 0.2 gives ±0.1; Speed 5 gives about 1.26 seconds per
 		// cycle.
-		base.transform.position = new Vector3(base.transform.position.x, OriginalPosition + Mathf.Sin((Time.time + Phase) * (float)Speed) * Height / 2f, base.transform.position.z);
+		base.transform.position = new Vector3(base.transform.position.x, OriginalPosition + Mathf.Sin((Time.time + Phase) * Speed) * Height / 2f, base.transform.position.z);
 	}
 }

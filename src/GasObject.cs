@@ -18,7 +18,7 @@ public class GasObject : MonoBehaviour
 		if (other.gameObject.tag == "Player")
 		{
 			gamemangerscript.setTarget(null);
-			gamemangerscript.gasprocess.value = gamemangerscript.gasprocess.value + base.gameObject.transform.parent.gameObject.GetComponent<GasParentsObject>().gasvalue;
+			gamemangerscript.gasprocess.value += base.gameObject.transform.parent.gameObject.GetComponent<GasParentsObject>().gasvalue;
 			// The gauge is capped at 1: 0.7 plus 1 gives 1.
 			if (gamemangerscript.gasprocess.value > 1f)
 			{
