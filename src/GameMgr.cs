@@ -31,7 +31,7 @@ public class GameMgr : MonoBehaviour {
 
 	private int currentsceneindex = 1;
 	
-	private float _timeRemaining;
+	private float _survivalTime;
 	
 	private float _timeUpdateElapsedTime;
 	
@@ -83,23 +83,23 @@ public class GameMgr : MonoBehaviour {
 
 				// Only one pickup exists at a time; the respawn timer stays paused until
 				// gasobjectisgenerated is cleared again.
-				GameObject instanblock = Instantiate( gasbjectpreb , gaspoint[Random.Range(0 , gaspoint.Length)].transform.position , Quaternion.identity ) as GameObject;
-				instanblock.GetComponent<GasParentsObject>().gasvalue = gasvalue;
+				GameObject gasobject = Instantiate( gasbjectpreb , gaspoint[Random.Range(0 , gaspoint.Length)].transform.position , Quaternion.identity ) as GameObject;
+				gasobject.GetComponent<GasParentsObject>().gasvalue = gasvalue;
 				
 				gasobjectisgenerated = true;
 
-				setTarget( instanblock );
+				setTarget( gasobject );
 			}
 		}
 		if(!isplayerdie){
-			_timeRemaining += Time.deltaTime;
+			_survivalTime += Time.deltaTime;
 
 			_timeUpdateElapsedTime += Time.deltaTime;
 			
-			// The label refreshes about once per second; assigning TimeRemaining resets
+			// The label refreshes about once per second; assigning SurvivalTime resets
 			// _timeUpdateElapsedTime to zero.
 			if (_timeUpdateElapsedTime >= 1.0f) {
-				TimeRemaining = _timeRemaining;
+				SurvivalTime = _survivalTime;
 			}
 
 			newslabel.text = currentAIcarnum + " Police cars were involved in hunting for Bank Robbers";
@@ -111,18 +111,18 @@ public class GameMgr : MonoBehaviour {
 		targetarrowscript.setTarget(a);
 	}
 
-	public float TimeRemaining {
+	public float SurvivalTime {
 		get{
-			return _timeRemaining;
+			return _survivalTime;
 
 		}
 		set{
-			_timeRemaining = value;
-			int hour = (int) _timeRemaining / 3600;
-			int minutes = ((int) _timeRemaining - 3600*hour) / 60;
+			_survivalTime = value;
+			int hour = (int) _survivalTime / 3600;
+			int minutes = ((int) _survivalTime - 3600*hour) / 60;
 			// Hours are computed but not shown, so 3725 seconds displays as "02:05" and the
 			// minutes field drops the hour.
-			int seconds = (int) _timeRemaining % 60;
+			int seconds = (int) _survivalTime % 60;
 			timelabel.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 			
 			_timeUpdateElapsedTime = 0.0f;
@@ -182,14 +182,14 @@ public class GameMgr : MonoBehaviour {
 
 		case 1:
 
-			if((int)_timeRemaining > bestscore1){
-				bestscore1 = (int)_timeRemaining;
+			if((int)_survivalTime > bestscore1){
+				bestscore1 = (int)_survivalTime;
 				PlayerPrefs.SetInt("Best1" , bestscore1);
 			}
 
 			// Unlocking only advances from the directly preceding level, so replaying level 1
 			// never lowers a higher unlock.
-			if((int)_timeRemaining >= scoretounlockscene2 && maxunlocked == 1){
+			if((int)_survivalTime >= scoretounlockscene2 && maxunlocked == 1){
 
 				maxunlocked = 2;
 				PlayerPrefs.SetInt("Level" , maxunlocked);
@@ -200,12 +200,12 @@ public class GameMgr : MonoBehaviour {
 				break;
 
 		case 2:
-			if((int)_timeRemaining > bestscore2){
-				bestscore2 = (int)_timeRemaining;
+			if((int)_survivalTime > bestscore2){
+				bestscore2 = (int)_survivalTime;
 				PlayerPrefs.SetInt("Best2" , bestscore2);
 			}
 			
-			if((int)_timeRemaining >= scoretounlockscene3 && maxunlocked == 2){
+			if((int)_survivalTime >= scoretounlockscene3 && maxunlocked == 2){
 
 				maxunlocked = 3;
 				PlayerPrefs.SetInt("Level" , maxunlocked);
@@ -216,8 +216,8 @@ public class GameMgr : MonoBehaviour {
 			break;
 
 		case 3:
-			if((int)_timeRemaining > bestscore3){
-				bestscore3 = (int)_timeRemaining;
+			if((int)_survivalTime > bestscore3){
+				bestscore3 = (int)_survivalTime;
 				PlayerPrefs.SetInt("Best3" , bestscore3);
 			}
 
