@@ -13,11 +13,11 @@ public class AIcarSpawn : MonoBehaviour
 
 	private float timepadding;
 
-	private GameMgr gamemangerscript;
+	private GameMgr gamemanagerscript;
 
 	private void Start()
 	{
-		gamemangerscript = GameObject.Find("GameManager").GetComponent<GameMgr>();
+		gamemanagerscript = GameObject.Find("GameManager").GetComponent<GameMgr>();
 	}
 
 	private void Update()
@@ -25,11 +25,11 @@ public class AIcarSpawn : MonoBehaviour
 		timepadding += Time.deltaTime;
 		// The timer resets only on a spawn, so at the cap it keeps running and a car spawns at
 		// once when a slot frees.
-		if (timepadding >= respawntime && gamemangerscript.currentAIcarnum < gamemangerscript.maxAIcarnum && !gamemangerscript.isplayerdie)
+		if (timepadding >= respawntime && gamemanagerscript.currentAIcarnum < gamemanagerscript.maxAIcarnum && !gamemanagerscript.isplayerdie)
 		{
 			timepadding = 0f;
 			UnityEngine.Object.Instantiate(AIcarpreb, base.transform.position, Quaternion.identity);
-			gamemangerscript.currentAIcarnum++;
+			gamemanagerscript.currentAIcarnum++;
 		}
 	}
 }

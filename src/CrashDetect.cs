@@ -7,11 +7,11 @@ public class CrashDetect : MonoBehaviour
 
 	public GameObject crashedCarPrefab;
 
-	private GameMgr gamemangerscript;
+	private GameMgr gamemanagerscript;
 
 	private void Start()
 	{
-		gamemangerscript = GameObject.Find("GameManager").GetComponent<GameMgr>();
+		gamemanagerscript = GameObject.Find("GameManager").GetComponent<GameMgr>();
 	}
 
 	/// <summary>
@@ -22,7 +22,7 @@ public class CrashDetect : MonoBehaviour
 		if (collision.gameObject.tag != "AudiWheel" && collision.gameObject.tag != "Ground")
 		{
 			// Also stops AIcarSpawn from spawning more cars.
-			gamemangerscript.isplayerdie = true;
+			gamemanagerscript.isplayerdie = true;
 			UnityEngine.Object.Instantiate(psbang, base.transform.position, Quaternion.identity);
 			UnityEngine.Object.Instantiate(crashedCarPrefab, base.transform.position, Quaternion.identity);
 			// The car is deactivated rather than destroyed.

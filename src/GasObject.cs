@@ -3,11 +3,11 @@ using UnityEngine;
 
 public class GasObject : MonoBehaviour
 {
-	private GameMgr gamemangerscript;
+	private GameMgr gamemanagerscript;
 
 	private void Start()
 	{
-		gamemangerscript = GameObject.Find("GameManager").GetComponent<GameMgr>();
+		gamemanagerscript = GameObject.Find("GameManager").GetComponent<GameMgr>();
 	}
 
 	/// <summary>
@@ -17,14 +17,14 @@ public class GasObject : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Player")
 		{
-			gamemangerscript.setTarget(null);
-			gamemangerscript.gasprocess.value += base.gameObject.transform.parent.gameObject.GetComponent<GasParentsObject>().gasvalue;
+			gamemanagerscript.setTarget(null);
+			gamemanagerscript.gasprocess.value += base.gameObject.transform.parent.gameObject.GetComponent<GasParentsObject>().gasvalue;
 			// The gauge is capped at 1: 0.7 plus 1 gives 1.
-			if (gamemangerscript.gasprocess.value > 1f)
+			if (gamemanagerscript.gasprocess.value > 1f)
 			{
-				gamemangerscript.gasprocess.value = 1f;
+				gamemanagerscript.gasprocess.value = 1f;
 			}
-			gamemangerscript.gasobjectisgenerated = false;
+			gamemanagerscript.gasobjectisgenerated = false;
 			UnityEngine.Object.Destroy(base.gameObject.transform.parent.gameObject);
 		}
 	}
